@@ -17,11 +17,10 @@ namespace Gallefen.Tests
     /// </summary>
     public class EventManagerTests
     {
-        private const string Address = "http://localhost:8731/ErrorManagerService";
-
         private static ServiceHost OpenService()
         {
-            return ErrorManagerService.Open(new ErrorManagerService(), Address);
+            var address = new ErrorManagerServiceClient("BasicHttpBinding_IErrorManagerService").Endpoint.Address.Uri.ToString();
+            return ErrorManagerService.Open(new ErrorManagerService(), address);
         }
 
         /// <summary>
