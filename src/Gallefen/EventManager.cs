@@ -71,6 +71,7 @@ namespace Gallefen
                     // the same endpoint configuration and the call is retried once. If the retry
                     // also fails, the error goes to the local event log and the caller never sees
                     // an exception.
+                    m_WCFErrorManager?.Abort();
                     m_WCFErrorManager = new ErrorManagerServiceClient("BasicHttpBinding_IErrorManagerService");
                     m_WCFErrorManager.StartingMessage(applicationName, m_AppId, m_SourceId);
                 }
@@ -91,6 +92,7 @@ namespace Gallefen
             {
                 try
                 {
+                    m_WCFErrorManager?.Abort();
                     m_WCFErrorManager = new ErrorManagerServiceClient("BasicHttpBinding_IErrorManagerService");
                     m_WCFErrorManager.StartedMessage(applicationName, m_AppId, m_SourceId);
                 }
@@ -111,6 +113,7 @@ namespace Gallefen
             {
                 try
                 {
+                    m_WCFErrorManager?.Abort();
                     m_WCFErrorManager = new ErrorManagerServiceClient("BasicHttpBinding_IErrorManagerService");
                     m_WCFErrorManager.StoppingMessage(applicationName, m_AppId, m_SourceId);
                 }
@@ -131,6 +134,7 @@ namespace Gallefen
             {
                 try
                 {
+                    m_WCFErrorManager?.Abort();
                     m_WCFErrorManager = new ErrorManagerServiceClient("BasicHttpBinding_IErrorManagerService");
                     m_WCFErrorManager.StoppedMessage(applicationName, m_AppId, m_SourceId);
                 }
@@ -151,6 +155,7 @@ namespace Gallefen
             {
                 try
                 {
+                    m_WCFErrorManager?.Abort();
                     m_WCFErrorManager = new ErrorManagerServiceClient("BasicHttpBinding_IErrorManagerService");
                     m_WCFErrorManager.SetInformation(message, m_AppId, m_SourceId);
                 }
@@ -194,8 +199,10 @@ namespace Gallefen
                     System.Management.ObjectQuery oq;
                     System.Management.ManagementObjectSearcher query;
                     oq = new System.Management.ObjectQuery("SELECT * FROM Win32_LogicalMemoryConfiguration");
-                    query = new System.Management.ManagementObjectSearcher(oq);
-                    foreach (System.Management.ManagementObject envVar in query.Get())
+                    using (query = new System.Management.ManagementObjectSearcher(oq))
+                    using (System.Management.ManagementObjectCollection envVars = query.Get())
+                    foreach (System.Management.ManagementObject envVar in envVars)
+                    using (envVar)
                     {
                         info.AppendLine("Total Space = " + envVar["TotalPageFileSpace"]);
                         info.AppendLine("Total Physical Memory = " + envVar["TotalPhysicalMemory"]);
@@ -223,6 +230,7 @@ namespace Gallefen
                     // drive or memory details, so a diagnostics failure cannot sink the second
                     // attempt. A null exception throws in both attempts and ends in the event log
                     // only.
+                    m_WCFErrorManager?.Abort();
                     m_WCFErrorManager = new ErrorManagerServiceClient("BasicHttpBinding_IErrorManagerService");
                     var info = new StringBuilder();
                     info.AppendLine("Error from station VZFSE : " + Environment.MachineName + " and user : " + Environment.UserName);
@@ -268,6 +276,7 @@ namespace Gallefen
             {
                 try
                 {
+                    m_WCFErrorManager?.Abort();
                     m_WCFErrorManager = new ErrorManagerServiceClient("BasicHttpBinding_IErrorManagerService");
                     m_WCFErrorManager.SetWarning(message, m_AppId, m_SourceId);
                 }
@@ -286,9 +295,9 @@ namespace Gallefen
         /// </summary>
         private void UnexpectedError(Exception exception)
         {
+            EventLog Log = null;
             try
             {
-                EventLog Log = null;
                 Log = new System.Diagnostics.EventLog();
                 Log.BeginInit();
                 Log.EndInit();
@@ -300,11 +309,15 @@ namespace Gallefen
                 Log.WriteEntry("Error from station VZFSE : " + Environment.MachineName + " and user : " + Environment.UserName +
                     "\nMessage : " + exception.Message + "\nStackTrace : " + exception.StackTrace + "\nHelp link : " + exception.HelpLink,
                     EventLogEntryType.Error);
-                Log.Dispose();
             }
             catch (Exception Ex)
             {
 
+            }
+            finally
+            {
+                if (Log != null)
+                    Log.Dispose();
             }
         }
 
