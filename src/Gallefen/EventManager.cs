@@ -196,18 +196,16 @@ namespace Gallefen
                         }
                     }
                     info.AppendLine();
-                    System.Management.ObjectQuery oq;
-                    System.Management.ManagementObjectSearcher query;
-                    oq = new System.Management.ObjectQuery("SELECT * FROM Win32_LogicalMemoryConfiguration");
-                    using (query = new System.Management.ManagementObjectSearcher(oq))
-                    using (System.Management.ManagementObjectCollection envVars = query.Get())
-                    foreach (System.Management.ManagementObject envVar in envVars)
-                    using (envVar)
+                    var memoryQuery = new System.Management.ObjectQuery("SELECT * FROM Win32_LogicalMemoryConfiguration");
+                    using (var searcher = new System.Management.ManagementObjectSearcher(memoryQuery))
+                    using (System.Management.ManagementObjectCollection memoryConfigurations = searcher.Get())
+                    foreach (System.Management.ManagementObject memoryConfiguration in memoryConfigurations)
+                    using (memoryConfiguration)
                     {
-                        info.AppendLine("Total Space = " + envVar["TotalPageFileSpace"]);
-                        info.AppendLine("Total Physical Memory = " + envVar["TotalPhysicalMemory"]);
-                        info.AppendLine("Total Virtual Memory = " + envVar["TotalVirtualMemory"]);
-                        info.AppendLine("Available Virtual Memory = " + envVar["AvailableVirtualMemory"]);
+                        info.AppendLine("Total Space = " + memoryConfiguration["TotalPageFileSpace"]);
+                        info.AppendLine("Total Physical Memory = " + memoryConfiguration["TotalPhysicalMemory"]);
+                        info.AppendLine("Total Virtual Memory = " + memoryConfiguration["TotalVirtualMemory"]);
+                        info.AppendLine("Available Virtual Memory = " + memoryConfiguration["AvailableVirtualMemory"]);
                     }
                 }
                 catch (Exception ex1)
