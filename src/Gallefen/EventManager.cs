@@ -214,7 +214,7 @@ namespace Gallefen
                 }
 
                 if (exception.InnerException != null)
-                    info.AppendLine(SetInnerException(exception.InnerException));
+                    info.AppendLine(FormatInnerException(exception.InnerException));
 
                 // SetExeption is one-way in the contract, so this returns once the message is
                 // sent. Only send-side failures reach the catch below.
@@ -236,7 +236,7 @@ namespace Gallefen
                     info.AppendLine("Message : " + exception.Message);
                     info.AppendLine("StackTrace : " + exception.StackTrace);
                     if (exception.InnerException != null)
-                        info.AppendLine(SetInnerException(exception.InnerException));
+                        info.AppendLine(FormatInnerException(exception.InnerException));
 
                     m_WCFErrorManager.SetExeption(info.ToString(), m_AppId, m_SourceId);
                 }
@@ -251,7 +251,7 @@ namespace Gallefen
         /// Recursion adds one separator block per level of the inner-exception chain, outermost
         /// first.
         /// </summary>
-        private string SetInnerException(Exception exception)
+        private string FormatInnerException(Exception exception)
         {
             var info = new StringBuilder();
             info.AppendLine("---------------------InnerException-----------------");
@@ -259,7 +259,7 @@ namespace Gallefen
             info.AppendLine("StackTrace : " + exception.StackTrace);
 
             if (exception.InnerException != null)
-                info.AppendLine(SetInnerException(exception.InnerException));
+                info.AppendLine(FormatInnerException(exception.InnerException));
 
             return info.ToString();
         }
