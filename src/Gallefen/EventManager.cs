@@ -63,7 +63,7 @@ namespace Gallefen
                 // This is one-way, so service-side processing errors are not reported back here.
                 m_WCFErrorManager.StartingMessage(applicationName, m_AppId, m_SourceId);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 try
                 {
@@ -88,7 +88,7 @@ namespace Gallefen
             {
                 m_WCFErrorManager.StartedMessage(applicationName, m_AppId, m_SourceId);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 try
                 {
@@ -109,7 +109,7 @@ namespace Gallefen
             {
                 m_WCFErrorManager.StoppingMessage(applicationName, m_AppId, m_SourceId);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 try
                 {
@@ -130,7 +130,7 @@ namespace Gallefen
             {
                 m_WCFErrorManager.StoppedMessage(applicationName, m_AppId, m_SourceId);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 try
                 {
@@ -151,7 +151,7 @@ namespace Gallefen
             {
                 m_WCFErrorManager.SetInformation(message, m_AppId, m_SourceId);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 try
                 {
@@ -189,7 +189,7 @@ namespace Gallefen
                     {
                         // A drive that is not ready throws when its size is read, so it is
                         // skipped.
-                        if (drive.IsReady == true)
+                        if (drive.IsReady)
                         {
                             info.AppendLine("Logical Disk " + drive.Name + " Size = " + drive.TotalSize + " bytes");
                             info.AppendLine("Logical Disk " + drive.Name + " FreeSpace = " + drive.TotalFreeSpace + "bytes");
@@ -208,7 +208,7 @@ namespace Gallefen
                         info.AppendLine("Available Virtual Memory = " + memoryConfiguration["AvailableVirtualMemory"]);
                     }
                 }
-                catch (Exception ex1)
+                catch (Exception)
                 {
                     info.AppendLine("ComputerInfo : no info");
                 }
@@ -220,7 +220,7 @@ namespace Gallefen
                 // sent. Only send-side failures reach the catch below.
                 m_WCFErrorManager.SetExeption(info.ToString(), m_AppId, m_SourceId);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 try
                 {
@@ -270,7 +270,7 @@ namespace Gallefen
             {
                 m_WCFErrorManager.SetWarning(message, m_AppId, m_SourceId);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 try
                 {
@@ -299,7 +299,7 @@ namespace Gallefen
                 Log = new System.Diagnostics.EventLog();
                 Log.BeginInit();
                 Log.EndInit();
-                if (EventLog.SourceExists("Gallefen") == false)
+                if (!EventLog.SourceExists("Gallefen"))
                     EventLog.CreateEventSource("Gallefen", "Gallefen");
 
                 Log.Source = "Gallefen";
@@ -308,7 +308,7 @@ namespace Gallefen
                     "\nMessage : " + exception.Message + "\nStackTrace : " + exception.StackTrace + "\nHelp link : " + exception.HelpLink,
                     EventLogEntryType.Error);
             }
-            catch (Exception Ex)
+            catch (Exception)
             {
 
             }
